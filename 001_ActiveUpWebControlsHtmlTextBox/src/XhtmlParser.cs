@@ -1,0 +1,364 @@
+using System;
+
+namespace ActiveUp.WebControls.HtmlTextBox
+{
+	/// <summary>
+	/// Summary description for XhtmlParser.
+	/// </summary>
+	internal class XhtmlParser
+	{
+		#region Cstor
+		public XhtmlParser()
+		{
+			
+		}
+		#endregion
+
+		#region Private Methods
+
+		private string ConvertFontTag(string[] sFontTag)
+		{
+			string _XhtmlString = "";
+			
+			string _Font = "";
+			for (int i=1; i < sFontTag.Length; i++)
+			{
+				if (sFontTag[i].ToString().IndexOf("color=#") != -1)
+					_XhtmlString += sFontTag[i].ToString().Replace("=", ":")+";";
+
+				if (sFontTag[i].ToString().IndexOf("face=\"") != -1)
+				{
+					_Font = sFontTag[i].ToString().Replace("face=\"", "font-family:");
+
+					for (int j=i;j < sFontTag.Length;j++)
+					{
+						if (sFontTag[j][sFontTag[j].Length-1] == '"' ||
+							sFontTag[j][sFontTag[j].Length-2] == '"')
+							break;
+						else
+						{
+							_Font += " "+sFontTag[j+1].ToString();
+						}
+					}
+					_XhtmlString += _Font+";";
+				}
+
+				if (sFontTag[i].ToString().IndexOf("size=") != -1)
+				{
+					_Font = sFontTag[i].ToString().Replace("size=", "font-size:");
+					
+					string sFontSize;
+
+					char fontsIndex = sFontTag[i][5];
+
+					switch(Convert.ToInt32(sFontTag[i][5].ToString()))
+					{
+						case 1: sFontSize = "xx-small"; break;
+						case 2: sFontSize = "x-small"; break;
+						case 3: sFontSize = "small"; break;
+						case 4: sFontSize = "medium"; break;
+						case 5: sFontSize = "large"; break;
+						case 6: sFontSize = "x-large"; break;
+						case 7: sFontSize = "xx-large"; break;
+						default: sFontSize = "medium"; break;
+					}
+					if (_Font[_Font.Length-1] == '>')
+						_Font = _Font.Substring(0, _Font.Length-2);
+					else _Font = _Font.Substring(0, _Font.Length-1);
+
+					_Font += sFontSize+";";
+					_XhtmlString += _Font;
+				}
+
+				if (sFontTag[i].ToString().IndexOf("style=\"BACKGROUND-COLOR:") != -1)
+					_XhtmlString += "background:"+sFontTag[i+1].ToString()+";";
+			}
+			
+			if (_XhtmlString.Length > 1)
+			{
+				_XhtmlString = _XhtmlString.Substring(0, _XhtmlString.Length-1);
+				_XhtmlString = _XhtmlString.Replace(">", "");
+				_XhtmlString = _XhtmlString.Replace("\"", "");
+				_XhtmlString = "<span style=\""+_XhtmlString+"\">";
+			}
+			
+			return _XhtmlString;
+		}
+		private string ConvertAHrefTag(string[] sAHrefTag)
+		{
+			string[] _TowrefAttr = new string[13] {
+				"charset",
+				"type",
+				"name",
+				"href",
+				"hreflang",
+				"rel",
+				"rev",
+				"accesskey",
+				"shape",
+				"coords",
+				"tabindex",
+				"onfocus",
+				"onblur"
+			};
+			string _XhtmlString = sAHrefTag[0].ToLower();
+			
+			for (int i=1; i < sAHrefTag.Length; i++)
+				for (int j=0; j < _TowrefAttr.Length; j++)
+					if (sAHrefTag[i].ToLower().IndexOf(_TowrefAttr[j]) != -1)
+						_XhtmlString = _XhtmlString+" "+sAHrefTag[i];
+			
+			return _XhtmlString;
+		}
+		private string ConvertTableTag(string[] sTableTag)
+		{
+			string _XhtmlString = "";
+			string[] _TableAttr = new string[7] {
+				"summary", 
+				"width",
+				"border",
+				"frame",
+				"rules",
+				"cellspacing", 
+				"cellpadding"
+			};
+			
+			for (int i=1; i < sTableTag.Length; i++)
+				for (int j=0; j < _TableAttr.Length; j++)
+					if (sTableTag[i].ToLower().IndexOf(_TableAttr[j]) != -1)
+						_XhtmlString = _XhtmlString+sTableTag[i].ToLower().Replace("=","=\"")+"\" ";
+			
+			_XhtmlString = sTableTag[0].ToLower().ToString()+" "+_XhtmlString.Replace(">", "")+">";
+			
+			return _XhtmlString;
+		}
+		private string ConvertTableCellTag(string[] sTableCellTag)
+		{
+			string _XhtmlString = "";
+			string[] _TCellAttr = new string[3] {
+				"align", 
+				"valign",
+				"bgcolor"
+			};
+			
+			for (int i=1; i < sTableCellTag.Length; i++)
+				for (int j=0; j < _TCellAttr.Length; j++)
+					if (sTableCellTag[i].ToLower().IndexOf(_TCellAttr[j]) != -1)
+						_XhtmlString = _XhtmlString+sTableCellTag[i].ToLower().Replace("=","=\"")+"\" ";
+			
+			_XhtmlString = sTableCellTag[0].ToLower().ToString()+" "+_XhtmlString.Replace(" >", "").Replace(">", "")+">";
+
+			return _XhtmlString;
+		}
+		private string ConvertImgTag(string[] sImgTag)
+		{
+			string _XhtmlString = "";
+			string _imgsize = "";
+
+			for (int i=1; i < sImgTag.Length; i++)
+			{
+				if (sImgTag[i].ToString().IndexOf("hspace=") != -1 ||
+					sImgTag[i].ToString().IndexOf("align=") != -1 ||
+					sImgTag[i].ToString().IndexOf("vspace=") != -1 ||
+					sImgTag[i].ToString().IndexOf("border=") != -1)
+					
+					_XhtmlString += sImgTag[i].ToString().Replace("=", "=\"")+"\"";
+				
+				if (sImgTag[i].ToString().IndexOf("style=") != -1)
+				{
+					_imgsize = "width=\"";
+					
+					for (int j=0; sImgTag[i+1].ToString()[j] != 'p'; j++)
+						_imgsize += sImgTag[i+1].ToString()[j];
+					_imgsize += "\" ";
+
+					_imgsize += "height=\"";
+					for (int j=0; sImgTag[i+3].ToString()[j] != 'p'; j++)
+						_imgsize += sImgTag[i+3].ToString()[j];
+					_imgsize += "\" ";
+
+					_XhtmlString += _imgsize+" ";
+				}
+				if (sImgTag[i].ToString().IndexOf("alt=") != -1)
+					if (sImgTag[i].ToString().IndexOf("alt=\"") != -1)
+					{
+						int j=i;
+						for (;j < sImgTag.Length-1 && sImgTag[j].ToString()[sImgTag[j].ToString().Length-1] != '"';j++)
+							_XhtmlString += sImgTag[j].ToString();
+						
+						_XhtmlString += sImgTag[j].ToString();
+					}
+					else
+						_XhtmlString = _XhtmlString+sImgTag[i].ToString().Replace("=","=\"")+"\" ";
+
+				if (sImgTag[i].ToString().IndexOf("src=") != -1)
+					if (sImgTag[i].ToString().IndexOf("src=\"") != -1)
+					{
+						int j=i;
+						for (;j < sImgTag.Length-1 && sImgTag[j].ToString()[sImgTag[j].ToString().Length-1] != '"';j++)
+							_XhtmlString += sImgTag[j].ToString();
+						
+						_XhtmlString += sImgTag[j].ToString();
+					}
+					else
+						_XhtmlString += sImgTag[i].ToString();
+			}
+			
+			if (_XhtmlString.Length > 1)
+			{
+				_XhtmlString = _XhtmlString.Replace(">", "");
+				_XhtmlString = "<img "+_XhtmlString+">";
+			}
+			return _XhtmlString;
+		}
+		private string ConvertTagWithAttribute(string sTag)
+		{
+			string[] sSequence = sTag.Split(' ');
+	
+			switch(sSequence[0])
+			{
+				case "<FONT":
+					return ConvertFontTag(sSequence);
+				case "<A":
+					return ConvertAHrefTag(sSequence);
+				case "<TABLE":
+					return ConvertTableTag(sSequence);
+				case "<TD":
+					return ConvertTableCellTag(sSequence);
+				case "<IMG":
+					return ConvertImgTag(sSequence);
+				default:
+					break;
+			}
+			
+			return "";
+		}
+		private string ConvertTag(string sTag)
+		{
+			string s = sTag;
+			switch(s)
+			{
+				case "<P>":
+					return sTag.ToLower();
+				case "</P>":
+					return sTag.ToLower();
+				case "<BR>":
+					return "<br />";
+				case "<H1>":
+					return sTag.ToLower();
+				case "<H2>":
+					return sTag.ToLower();
+				case "<H3>":
+					return sTag.ToLower();
+				case "<H4>":
+					return sTag.ToLower();
+				case "<H5>":
+					return sTag.ToLower();
+				case "<H6>":
+					return sTag.ToLower();
+				case "</H1>":
+					return sTag.ToLower();
+				case "</H2>":
+					return sTag.ToLower();
+				case "</H3>":
+					return sTag.ToLower();
+				case "</H4>":
+					return sTag.ToLower();
+				case "</H5>":
+					return sTag.ToLower();
+				case "</H6>":
+					return sTag.ToLower();
+				case "<STRONG>":
+					return "<b>";
+				case "</STRONG>":
+					return "</b>";
+				case "<EM>":
+					return "<i>";
+				case "</EM>":
+					return "</i>";
+				case "<U>":
+					return sTag.ToLower();
+				case "</U>":
+					return sTag.ToLower();
+				case "<OL>":
+					return sTag.ToLower();
+				case "</OL>":
+					return sTag.ToLower();
+				case "<UL>":
+					return sTag.ToLower();
+				case "</UL>":
+					return sTag.ToLower();
+				case "<LI>":
+					return sTag.ToLower();
+				case "</LI>":
+					return sTag.ToLower();
+				case "<HR>":
+					return sTag.ToLower();
+				case "<TBODY>":
+					return "";
+				case "</TBODY>":
+					return "";
+				case "<TR>":
+					return sTag.ToLower();
+				case "</TR>":
+					return sTag.ToLower();
+				case "></TD>":
+					return sTag.ToLower();
+				case "<SUP>":
+					return sTag.ToLower();
+				case "</SUP>":
+					return sTag.ToLower();
+				case "</STRIKE>":
+					return "</span>";
+				case "<STRIKE>":
+					return "<span style=\"text-decoration:line-through\">";
+				case "</FONT>":
+					return "</span>";
+				case "</A>":
+					return sTag.ToLower();
+				case "></TABLE>":
+					return sTag.ToLower();
+				case "<P align=center>":
+					return "<p style=\"text-align:center;\">";
+				case "<P align=right>":
+					return "<p style=\"text-align:right;\">";
+				case "<P align=justify>":
+					return "<p style=\"text-align:justify;\">";
+				default: break;
+			}
+
+			return ConvertTagWithAttribute(sTag);
+		}
+		#endregion
+		#region Public Methods
+
+		public string ParseText(string sText)
+		{
+			string _Xhtml = "";
+			string sTag = "";
+			bool _isTagStart = false;
+
+			for (int i=0; i<sText.Length; i++)
+			{
+				if (sText[i] == '<') _isTagStart = true;
+
+				if (_isTagStart) sTag += sText[i];
+				else _Xhtml += sText[i];
+
+				if (sText[i] == '>')
+				{
+					if (_isTagStart)
+					{
+						_isTagStart = false;
+						_Xhtml += ConvertTag(sTag);
+						sTag = "";
+					}
+				}
+			}
+
+			return _Xhtml;
+		}
+
+		#endregion
+	}
+}

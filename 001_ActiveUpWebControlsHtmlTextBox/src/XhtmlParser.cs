@@ -302,7 +302,7 @@ namespace ActiveUp.WebControls.HtmlTextBox
 					return sTag.ToLower();
 				case "</TR>":
 					return sTag.ToLower();
-				case "></TD>":
+				case "</TD>":
 					return sTag.ToLower();
 				case "<SUP>":
 					return sTag.ToLower();
@@ -316,7 +316,7 @@ namespace ActiveUp.WebControls.HtmlTextBox
 					return "</span>";
 				case "</A>":
 					return sTag.ToLower();
-				case "></TABLE>":
+				case "</TABLE>":
 					return sTag.ToLower();
 				case "<P align=center>":
 					return "<p style=\"text-align:center;\">";

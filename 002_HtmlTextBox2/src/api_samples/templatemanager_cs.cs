@@ -5,6 +5,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
+using ActiveUp.WebControls.HtmlTextBox.Tools;
 using System.Text;
 
 namespace HtmlTextBox2.api_samples

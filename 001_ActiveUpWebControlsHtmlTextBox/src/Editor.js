@@ -35,7 +35,7 @@ function htb_choose(id, command, list)
 function htb_tool(id, tool)
 {
 	var commands = { OrderedList: 'insertOrderedList', UnorderedList: 'insertUnorderedList', Rule: 'insertHorizontalRule', Email: 'createLink', Table: 'insertHTML', DateValue: 'insertText' };
-	var value = null;
+	var value = '';
 	switch (tool)
 	{
 		case 'ForeColor':

@@ -118,9 +118,9 @@ namespace HtmlTextBox2
 		private void lbtDeleteSelected_Click(object sender, System.EventArgs e)
 		{
 			string code = this.ddlContentList.SelectedItem.Value;
-			this.lblMessage.Text = this.Server.HtmlEncode(code) + " has been deleted.";
 			this.contentDAO.DeleteContent(code);
 			this.ResetContent();
+			this.lblMessage.Text = this.Server.HtmlEncode(code) + " has been deleted.";
 		}
 
 		private void lbtAddNew_Click(object sender, System.EventArgs e)

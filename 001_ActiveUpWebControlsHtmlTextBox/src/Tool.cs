@@ -10,6 +10,8 @@ namespace ActiveUp.WebControls.HtmlTextBox
 	/// </summary>
 	public abstract class Tool
 	{
+		private static readonly string[] ImageExtensions = new string[] { ".gif", ".jpg", ".jpeg", ".png", ".bmp" };
+
 		/// <summary>
 		/// Renders the tool, acting on the editable area of that editor.
 		/// </summary>
@@ -22,7 +24,7 @@ namespace ActiveUp.WebControls.HtmlTextBox
 		{
 			List<string> files = new List<string>();
 			foreach (string file in Directory.GetFiles(path))
-				if (Array.IndexOf(new string[] { ".gif", ".jpg", ".jpeg", ".png", ".bmp" }, Path.GetExtension(file).ToLower()) != -1)
+				if (Array.IndexOf(ImageExtensions, Path.GetExtension(file).ToLower()) != -1)
 					files.Add(Path.GetFileName(file));
 			files.Sort(StringComparer.Ordinal);
 			return files.ToArray();

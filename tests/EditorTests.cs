@@ -69,6 +69,10 @@ namespace HtmlTextBox.Tests
 		[InlineData("<FONT color=#ff0000>red</FONT>", "<span style=\"color:#ff0000\">red</span>")]
 		[InlineData("<P align=center>a<BR>b</P>", "<p style=\"text-align:center;\">a<br />b</p>")]
 		[InlineData("<TABLE border=1><TBODY><TR><TD align=center>a</TD></TR></TBODY></TABLE>", "<table border=\"1\" ><tr><td align=\"center\" >a</td></tr></table>")]
+		[InlineData("<TABLE><TR><TD>a</TD><TD vAlign=top>b</TD></TR></TABLE>", "<table><tr><td>a</td><td valign=\"top\" >b</td></tr></table>")]
+		[InlineData("<FONT face=Arial size=+1>a</FONT><FONT size=\"2\">b</FONT>", "<span style=\"font-family:Arial;font-size:medium\">a</span><span style=\"font-size:x-small\">b</span>")]
+		[InlineData("<A href=\"http://x.org/\" target=_blank>x</A>", "<a href=\"http://x.org/\">x</a>")]
+		[InlineData("<IMG style=\"WIDTH: 50%; HEIGHT: 20px\" alt=\"a b\" src=\"x.png\" border=0>", "<img width=\"50%\" height=\"20\"  alt=\"a b\" src=\"x.png\" border=\"0\" >")]
 		public void XhtmlConvertsText(string text, string xhtml)
 		{
 			Editor editor = new Editor();

@@ -149,7 +149,12 @@ namespace HtmlTextBox.Tests
 			page = this.site.Post(path, page, "btnPreview", "Preview");
 			Assert.Matches("<h2>Second</h2>\\s*<p>Code: " + code + "</p>\\s*<div><p>Bye</p></div>", page);
 
-page = this.site.Post(path, page, "__EVENTTARGET", "lbtDeleteSelected");
+			page = this.site.Post(path, page, "__EVENTTARGET", "lbtDeleteSelected");
+			Assert.Contains(code + " has been deleted.", page);
+			Assert.DoesNotContain("<option value=\"" + code + "\"", page);
+
+			page = this.site.Post(path, this.site.Post(path, page, "__EVENTTARGET", "lbtAddNew"), "txbCode", code, "txbTitle", "Third", "btnUpdate", "Update");
+			page = this.site.Post(path, page, "__EVENTTARGET", "lbtDeleteSelected");
 			Assert.Contains(code + " has been deleted.", page);
 			Assert.DoesNotContain("<option value=\"" + code + "\"", page);
 		}

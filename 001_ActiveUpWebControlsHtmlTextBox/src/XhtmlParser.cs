@@ -26,11 +26,11 @@ namespace ActiveUp.WebControls.HtmlTextBox
 				if (sFontTag[i].ToString().IndexOf("color=#") != -1)
 					_XhtmlString += sFontTag[i].ToString().Replace("=", ":")+";";
 
-				if (sFontTag[i].ToString().IndexOf("face=\"") != -1)
+				if (sFontTag[i].ToString().IndexOf("face=") != -1)
 				{
-					_Font = sFontTag[i].ToString().Replace("face=\"", "font-family:");
+					_Font = sFontTag[i].ToString().Replace("face=\"", "font-family:").Replace("face=", "font-family:");
 
-					for (int j=i;j < sFontTag.Length;j++)
+					for (int j=i;j < sFontTag.Length && sFontTag[i].IndexOf("face=\"") != -1;j++)
 					{
 						if (sFontTag[j][sFontTag[j].Length-1] == '"' ||
 							sFontTag[j][sFontTag[j].Length-2] == '"')
@@ -45,13 +45,14 @@ namespace ActiveUp.WebControls.HtmlTextBox
 
 				if (sFontTag[i].ToString().IndexOf("size=") != -1)
 				{
-					_Font = sFontTag[i].ToString().Replace("size=", "font-size:");
+					_Font = sFontTag[i].ToString().Replace("size=", "font-size:").Replace("\"", "");
 					
 					string sFontSize;
+					string sSize = _Font.Substring(10).TrimEnd('>');
 
 					char fontsIndex = sFontTag[i][5];
 
-					switch(Convert.ToInt32(sFontTag[i][5].ToString()))
+					switch((Char.IsDigit(sSize[0]) ? 0 : 3) + Convert.ToInt32(sSize))
 					{
 						case 1: sFontSize = "xx-small"; break;
 						case 2: sFontSize = "x-small"; break;
@@ -63,8 +64,8 @@ namespace ActiveUp.WebControls.HtmlTextBox
 						default: sFontSize = "medium"; break;
 					}
 					if (_Font[_Font.Length-1] == '>')
-						_Font = _Font.Substring(0, _Font.Length-2);
-					else _Font = _Font.Substring(0, _Font.Length-1);
+						_Font = _Font.Substring(0, _Font.Length-1-sSize.Length);
+					else _Font = _Font.Substring(0, _Font.Length-sSize.Length);
 
 					_Font += sFontSize+";";
 					_XhtmlString += _Font;
@@ -105,10 +106,10 @@ namespace ActiveUp.WebControls.HtmlTextBox
 			
 			for (int i=1; i < sAHrefTag.Length; i++)
 				for (int j=0; j < _TowrefAttr.Length; j++)
-					if (sAHrefTag[i].ToLower().IndexOf(_TowrefAttr[j]) != -1)
+					if (sAHrefTag[i].ToLower().StartsWith(_TowrefAttr[j]+"="))
 						_XhtmlString = _XhtmlString+" "+sAHrefTag[i];
 			
-			return _XhtmlString;
+			return _XhtmlString.TrimEnd('>')+">";
 		}
 		private string ConvertTableTag(string[] sTableTag)
 		{
@@ -143,7 +144,7 @@ namespace ActiveUp.WebControls.HtmlTextBox
 			
 			for (int i=1; i < sTableCellTag.Length; i++)
 				for (int j=0; j < _TCellAttr.Length; j++)
-					if (sTableCellTag[i].ToLower().IndexOf(_TCellAttr[j]) != -1)
+					if (sTableCellTag[i].ToLower().StartsWith(_TCellAttr[j]+"="))
 						_XhtmlString = _XhtmlString+sTableCellTag[i].ToLower().Replace("=","=\"")+"\" ";
 			
 			_XhtmlString = sTableCellTag[0].ToLower().ToString()+" "+_XhtmlString.Replace(" >", "").Replace(">", "")+">";
@@ -162,18 +163,18 @@ namespace ActiveUp.WebControls.HtmlTextBox
 					sImgTag[i].ToString().IndexOf("vspace=") != -1 ||
 					sImgTag[i].ToString().IndexOf("border=") != -1)
 					
-					_XhtmlString += sImgTag[i].ToString().Replace("=", "=\"")+"\"";
+					_XhtmlString += sImgTag[i].ToString().Replace("=", "=\"")+"\" ";
 				
 				if (sImgTag[i].ToString().IndexOf("style=") != -1)
 				{
 					_imgsize = "width=\"";
 					
-					for (int j=0; sImgTag[i+1].ToString()[j] != 'p'; j++)
+					for (int j=0; j < sImgTag[i+1].Length && (Char.IsDigit(sImgTag[i+1][j]) || sImgTag[i+1][j] == '%'); j++)
 						_imgsize += sImgTag[i+1].ToString()[j];
 					_imgsize += "\" ";
 
 					_imgsize += "height=\"";
-					for (int j=0; sImgTag[i+3].ToString()[j] != 'p'; j++)
+					for (int j=0; j < sImgTag[i+3].Length && (Char.IsDigit(sImgTag[i+3][j]) || sImgTag[i+3][j] == '%'); j++)
 						_imgsize += sImgTag[i+3].ToString()[j];
 					_imgsize += "\" ";
 
@@ -184,9 +185,9 @@ namespace ActiveUp.WebControls.HtmlTextBox
 					{
 						int j=i;
 						for (;j < sImgTag.Length-1 && sImgTag[j].ToString()[sImgTag[j].ToString().Length-1] != '"';j++)
-							_XhtmlString += sImgTag[j].ToString();
+							_XhtmlString += sImgTag[j].ToString()+" ";
 						
-						_XhtmlString += sImgTag[j].ToString();
+						_XhtmlString += sImgTag[j].ToString()+" ";
 					}
 					else
 						_XhtmlString = _XhtmlString+sImgTag[i].ToString().Replace("=","=\"")+"\" ";
@@ -196,12 +197,12 @@ namespace ActiveUp.WebControls.HtmlTextBox
 					{
 						int j=i;
 						for (;j < sImgTag.Length-1 && sImgTag[j].ToString()[sImgTag[j].ToString().Length-1] != '"';j++)
-							_XhtmlString += sImgTag[j].ToString();
+							_XhtmlString += sImgTag[j].ToString()+" ";
 						
-						_XhtmlString += sImgTag[j].ToString();
+						_XhtmlString += sImgTag[j].ToString()+" ";
 					}
 					else
-						_XhtmlString += sImgTag[i].ToString();
+						_XhtmlString += sImgTag[i].ToString()+" ";
 			}
 			
 			if (_XhtmlString.Length > 1)
@@ -302,6 +303,8 @@ namespace ActiveUp.WebControls.HtmlTextBox
 					return sTag.ToLower();
 				case "</TR>":
 					return sTag.ToLower();
+				case "<TD>":
+					return sTag.ToLower();
 				case "</TD>":
 					return sTag.ToLower();
 				case "<SUP>":
@@ -315,6 +318,8 @@ namespace ActiveUp.WebControls.HtmlTextBox
 				case "</FONT>":
 					return "</span>";
 				case "</A>":
+					return sTag.ToLower();
+				case "<TABLE>":
 					return sTag.ToLower();
 				case "</TABLE>":
 					return sTag.ToLower();

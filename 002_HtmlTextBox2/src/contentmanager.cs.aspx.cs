@@ -169,6 +169,8 @@ namespace HtmlTextBox2
 												   this.htbContent.Text);
 					this.lblMessage.Text = this.Server.HtmlEncode(this.txbCode.Text) + " has been added.";
 
+					this.PopulateContentList();
+					this.ddlContentList.SelectedValue = this.txbCode.Text;
 					this.txbCode.Enabled = false;
 					this.ddlContentList.Enabled = true;
 					this.lbtAddNew.Enabled = true;

@@ -15,7 +15,7 @@ namespace HtmlTextBox.Tests
 	/// </summary>
 	public class Site : IDisposable
 	{
-		private static string Root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_HtmlTextBox2");
+		private static string Root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../HtmlTextBox2");
 		private Process process;
 		private HttpClient client = new HttpClient();
 

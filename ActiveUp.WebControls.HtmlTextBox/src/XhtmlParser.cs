@@ -87,7 +87,7 @@ namespace ActiveUp.WebControls.HtmlTextBox
 		}
 		private string ConvertAHrefTag(string[] sAHrefTag)
 		{
-			string[] _TowrefAttr = new string[13] {
+			string[] _AHrefAttr = new string[13] {
 				"charset",
 				"type",
 				"name",
@@ -105,8 +105,8 @@ namespace ActiveUp.WebControls.HtmlTextBox
 			string _XhtmlString = sAHrefTag[0].ToLower();
 			
 			for (int i=1; i < sAHrefTag.Length; i++)
-				for (int j=0; j < _TowrefAttr.Length; j++)
-					if (sAHrefTag[i].ToLower().StartsWith(_TowrefAttr[j]+"="))
+				for (int j=0; j < _AHrefAttr.Length; j++)
+					if (sAHrefTag[i].ToLower().StartsWith(_AHrefAttr[j]+"="))
 						_XhtmlString = _XhtmlString+" "+sAHrefTag[i];
 			
 			return _XhtmlString.TrimEnd('>')+">";

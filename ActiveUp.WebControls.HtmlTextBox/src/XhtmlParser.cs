@@ -23,12 +23,12 @@ namespace ActiveUp.WebControls.HtmlTextBox
 			string _Font = "";
 			for (int i=1; i < sFontTag.Length; i++)
 			{
-				if (sFontTag[i].ToString().IndexOf("color=#") != -1)
-					_XhtmlString += sFontTag[i].ToString().Replace("=", ":")+";";
+				if (sFontTag[i].IndexOf("color=#") != -1)
+					_XhtmlString += sFontTag[i].Replace("=", ":")+";";
 
-				if (sFontTag[i].ToString().IndexOf("face=") != -1)
+				if (sFontTag[i].IndexOf("face=") != -1)
 				{
-					_Font = sFontTag[i].ToString().Replace("face=\"", "font-family:").Replace("face=", "font-family:");
+					_Font = sFontTag[i].Replace("face=\"", "font-family:").Replace("face=", "font-family:");
 
 					for (int j=i;j < sFontTag.Length && sFontTag[i].IndexOf("face=\"") != -1;j++)
 					{
@@ -37,20 +37,18 @@ namespace ActiveUp.WebControls.HtmlTextBox
 							break;
 						else
 						{
-							_Font += " "+sFontTag[j+1].ToString();
+							_Font += " "+sFontTag[j+1];
 						}
 					}
 					_XhtmlString += _Font+";";
 				}
 
-				if (sFontTag[i].ToString().IndexOf("size=") != -1)
+				if (sFontTag[i].IndexOf("size=") != -1)
 				{
-					_Font = sFontTag[i].ToString().Replace("size=", "font-size:").Replace("\"", "");
+					_Font = sFontTag[i].Replace("size=", "font-size:").Replace("\"", "");
 					
 					string sFontSize;
 					string sSize = _Font.Substring(10).TrimEnd('>');
-
-					char fontsIndex = sFontTag[i][5];
 
 					switch((Char.IsDigit(sSize[0]) ? 0 : 3) + Convert.ToInt32(sSize))
 					{
@@ -71,8 +69,8 @@ namespace ActiveUp.WebControls.HtmlTextBox
 					_XhtmlString += _Font;
 				}
 
-				if (sFontTag[i].ToString().IndexOf("style=\"BACKGROUND-COLOR:") != -1)
-					_XhtmlString += "background:"+sFontTag[i+1].ToString()+";";
+				if (sFontTag[i].IndexOf("style=\"BACKGROUND-COLOR:") != -1)
+					_XhtmlString += "background:"+sFontTag[i+1]+";";
 			}
 			
 			if (_XhtmlString.Length > 1)
@@ -129,7 +127,7 @@ namespace ActiveUp.WebControls.HtmlTextBox
 					if (sTableTag[i].ToLower().IndexOf(_TableAttr[j]) != -1)
 						_XhtmlString = _XhtmlString+sTableTag[i].ToLower().Replace("=","=\"")+"\" ";
 			
-			_XhtmlString = sTableTag[0].ToLower().ToString()+" "+_XhtmlString.Replace(">", "")+">";
+			_XhtmlString = sTableTag[0].ToLower()+" "+_XhtmlString.Replace(">", "")+">";
 			
 			return _XhtmlString;
 		}
@@ -147,7 +145,7 @@ namespace ActiveUp.WebControls.HtmlTextBox
 					if (sTableCellTag[i].ToLower().StartsWith(_TCellAttr[j]+"="))
 						_XhtmlString = _XhtmlString+sTableCellTag[i].ToLower().Replace("=","=\"")+"\" ";
 			
-			_XhtmlString = sTableCellTag[0].ToLower().ToString()+" "+_XhtmlString.Replace(" >", "").Replace(">", "")+">";
+			_XhtmlString = sTableCellTag[0].ToLower()+" "+_XhtmlString.Replace(" >", "").Replace(">", "")+">";
 
 			return _XhtmlString;
 		}
@@ -158,51 +156,51 @@ namespace ActiveUp.WebControls.HtmlTextBox
 
 			for (int i=1; i < sImgTag.Length; i++)
 			{
-				if (sImgTag[i].ToString().IndexOf("hspace=") != -1 ||
-					sImgTag[i].ToString().IndexOf("align=") != -1 ||
-					sImgTag[i].ToString().IndexOf("vspace=") != -1 ||
-					sImgTag[i].ToString().IndexOf("border=") != -1)
+				if (sImgTag[i].IndexOf("hspace=") != -1 ||
+					sImgTag[i].IndexOf("align=") != -1 ||
+					sImgTag[i].IndexOf("vspace=") != -1 ||
+					sImgTag[i].IndexOf("border=") != -1)
 					
-					_XhtmlString += sImgTag[i].ToString().Replace("=", "=\"")+"\" ";
+					_XhtmlString += sImgTag[i].Replace("=", "=\"")+"\" ";
 				
-				if (sImgTag[i].ToString().IndexOf("style=") != -1)
+				if (sImgTag[i].IndexOf("style=") != -1)
 				{
 					_imgsize = "width=\"";
 					
 					for (int j=0; j < sImgTag[i+1].Length && (Char.IsDigit(sImgTag[i+1][j]) || sImgTag[i+1][j] == '%'); j++)
-						_imgsize += sImgTag[i+1].ToString()[j];
+						_imgsize += sImgTag[i+1][j];
 					_imgsize += "\" ";
 
 					_imgsize += "height=\"";
 					for (int j=0; j < sImgTag[i+3].Length && (Char.IsDigit(sImgTag[i+3][j]) || sImgTag[i+3][j] == '%'); j++)
-						_imgsize += sImgTag[i+3].ToString()[j];
+						_imgsize += sImgTag[i+3][j];
 					_imgsize += "\" ";
 
 					_XhtmlString += _imgsize+" ";
 				}
-				if (sImgTag[i].ToString().IndexOf("alt=") != -1)
-					if (sImgTag[i].ToString().IndexOf("alt=\"") != -1)
+				if (sImgTag[i].IndexOf("alt=") != -1)
+					if (sImgTag[i].IndexOf("alt=\"") != -1)
 					{
 						int j=i;
-						for (;j < sImgTag.Length-1 && sImgTag[j].ToString()[sImgTag[j].ToString().Length-1] != '"';j++)
-							_XhtmlString += sImgTag[j].ToString()+" ";
+						for (;j < sImgTag.Length-1 && sImgTag[j][sImgTag[j].Length-1] != '"';j++)
+							_XhtmlString += sImgTag[j]+" ";
 						
-						_XhtmlString += sImgTag[j].ToString()+" ";
+						_XhtmlString += sImgTag[j]+" ";
 					}
 					else
-						_XhtmlString = _XhtmlString+sImgTag[i].ToString().Replace("=","=\"")+"\" ";
+						_XhtmlString = _XhtmlString+sImgTag[i].Replace("=","=\"")+"\" ";
 
-				if (sImgTag[i].ToString().IndexOf("src=") != -1)
-					if (sImgTag[i].ToString().IndexOf("src=\"") != -1)
+				if (sImgTag[i].IndexOf("src=") != -1)
+					if (sImgTag[i].IndexOf("src=\"") != -1)
 					{
 						int j=i;
-						for (;j < sImgTag.Length-1 && sImgTag[j].ToString()[sImgTag[j].ToString().Length-1] != '"';j++)
-							_XhtmlString += sImgTag[j].ToString()+" ";
+						for (;j < sImgTag.Length-1 && sImgTag[j][sImgTag[j].Length-1] != '"';j++)
+							_XhtmlString += sImgTag[j]+" ";
 						
-						_XhtmlString += sImgTag[j].ToString()+" ";
+						_XhtmlString += sImgTag[j]+" ";
 					}
 					else
-						_XhtmlString += sImgTag[i].ToString()+" ";
+						_XhtmlString += sImgTag[i]+" ";
 			}
 			
 			if (_XhtmlString.Length > 1)
@@ -236,8 +234,7 @@ namespace ActiveUp.WebControls.HtmlTextBox
 		}
 		private string ConvertTag(string sTag)
 		{
-			string s = sTag;
-			switch(s)
+			switch(sTag)
 			{
 				case "<P>":
 					return sTag.ToLower();
